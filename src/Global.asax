@@ -1,0 +1,1 @@
+<%@ Application Inherits="IClientValidatable验证.MvcApplication" Language="C#" %>
