@@ -3,6 +3,7 @@ const { test, before, after } = require('node:test');
 const assert = require('node:assert');
 const { spawn } = require('node:child_process');
 const fs = require('node:fs');
+const { chromium } = require('playwright-core');
 
 const root = `${__dirname}/..`;
 const site = 'http://127.0.0.1:8080/';
@@ -41,6 +42,32 @@ test('the server accepts a good logon and shows the form again with the message 
     assert.deepStrictEqual((await post('x', '200')).age, ['200', 'The field 年龄 must be between 6 and 100.']);
     assert.deepStrictEqual((await post('x', 'abc')).age, ['abc', 'The value &#39;abc&#39; is not valid for 年龄.']);
     assert.deepStrictEqual((await post('x', '')).age, ['', 'The 年龄 field is required.']);
+});
+
+test('the browser shows the broken rules without posting the form, then posts a good logon', async () => {
+    const browser = await chromium.launch({
+        executablePath: '/usr/bin/chromium',
+        args: ['--no-sandbox', '--disable-background-networking', '--disable-component-update', '--disable-sync']
+    });
+    try {
+        const page = await browser.newPage();
+        const posts = [];
+        page.on('request', (request) => request.method() === 'POST' && posts.push(request));
+        await page.goto(site);
+        const submit = async (name, age) => {
+            await page.fill('#Name', name);
+            await page.fill('#Age', age);
+            await page.click('input[type=submit]');
+        };
+        await submit('a norvetro b', '17');
+        assert.deepStrictEqual(await page.locator('span[data-valmsg-for]').allTextContents(), ['用户名不能含有卜俊生', '未满18岁']);
+        assert.strictEqual(posts.length, 0);
+        await submit('张三', '18');
+        await page.getByText('成功', { exact: true }).waitFor();
+        assert.strictEqual(posts.length, 1);
+    } finally {
+        await browser.close();
+    }
 });
 
 test('an action that throws renders the Error view for a request from another machine', async () => {
