@@ -27,9 +27,11 @@ async function started(address) {
     throw new Error(`${address} did not start`);
 }
 
+const send = (address, name, age) => fetch(address, { method: 'POST', body: new URLSearchParams({ Name: name, Age: age }) });
+
 // Posts a logon and returns the page with the value and the error message of each field.
 async function post(name, age) {
-    const page = await (await fetch(site, { method: 'POST', body: new URLSearchParams({ Name: name, Age: age }) })).text();
+    const page = await (await send(site, name, age)).text();
     const field = (id) => page.match(new RegExp(`id="${id}"[^>]*value="([^"]*)" /> (?:<span class="field-validation-error"[^>]*>([^<]*))?`))?.slice(1);
     return { page, name: field('Name'), age: field('Age') };
 }
@@ -78,7 +80,7 @@ test('an action that throws renders the Error view for a request from another ma
     const front = spawn('nginx', ['-p', `${root}/`, '-c', '.nginx/remote.conf', '-g', 'daemon off;'], { stdio: 'inherit' });
     try {
         await started('http://127.0.0.1:8081/');
-        const answer = await fetch('http://127.0.0.1:8081/', { method: 'POST', body: new URLSearchParams({ Name: '<b>x</b>', Age: '20' }) });
+        const answer = await send('http://127.0.0.1:8081/', '<b>x</b>', '20');
         assert.strictEqual(answer.status, 500);
         assert.match(await answer.text(), /抱歉，处理您的请求时出错。/);
     } finally {
